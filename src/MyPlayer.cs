@@ -63,8 +63,8 @@ namespace myTunes
 
         public List<string> Albums;
 
-        public string startDir = @"Storage card\Music\";
-        public string playlistString = @"Storage card\Music\MyTunes.tmpls";
+        public string startDir = @"Storage card/Music/";
+        public string playlistString = @"Storage card/Music/MyTunes.tmpls";
 
         // Index for allalbumDir for the current Album
         public int currentAlbumIndex = 0;
@@ -257,16 +257,16 @@ namespace myTunes
             foreach (string album in allSongDirs)
             {
                 string temp = album;
-                // Drops the album folder from the path, so Music\ArtistA\Album1 gives the key
-                // ArtistA and the value Music\ArtistA.
-                temp = temp.Substring(0, temp.LastIndexOf('\\'));
+                // Drops the album folder from the path, so Music/ArtistA/Album1 gives the key
+                // ArtistA and the value Music/ArtistA.
+                temp = temp.Substring(0, temp.LastIndexOf('/'));
                 if (!Artists.Values.Contains(album))
                 {
                     try
                     {
                         // SortedList.Add throws on an existing key and the catch absorbs it, so
                         // each artist keeps the path of its first folder.
-                        Artists.Add(temp.Substring(temp.LastIndexOf('\\') + 1), temp);
+                        Artists.Add(temp.Substring(temp.LastIndexOf('/') + 1), temp);
                     }
                     catch
                     {

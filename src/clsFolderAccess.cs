@@ -105,10 +105,10 @@ namespace myTunes
                     if ((song.ToLower().EndsWith(".mp3")
                         || song.ToLower().EndsWith(".wma")))
                     {
-                        // Keyed by file name alone, e.g. "\Music\A\B\01.mp3" gives "01.mp3". A
+                        // Keyed by file name alone, e.g. "Music/A/B/01.mp3" gives "01.mp3". A
                         // second file with the same name throws in Add. The catch then skips the
                         // rest of that folder and its subfolders.
-                        allSongsList.Add(song.Substring(song.LastIndexOf('\\') + 1),
+                        allSongsList.Add(song.Substring(song.LastIndexOf('/') + 1),
                             new clsSong(song));
                     }
                 }
@@ -171,7 +171,7 @@ namespace myTunes
                     temp.Dispose();
                     return newImage;
                 }
-                return new Bitmap(@"\Program Files\mytunes\fonepics\Default.JPG");
+                return new Bitmap(@"program files/mytunes/fonepics/Default.JPG");
             }
             catch
             { }
@@ -187,11 +187,11 @@ namespace myTunes
             string artistname = "";
             try
             {
-                // For "\Music\Artist\Album" this gives album "Album" and artist "Artist". A path
-                // with no backslash throws on the next line and ends in the 1x1 bitmap.
-                albumname = dirname.Substring(dirname.LastIndexOf('\\') + 1);
-                artistname = dirname.Substring(0, dirname.LastIndexOf('\\'));
-                artistname = artistname.Substring(artistname.LastIndexOf('\\') + 1);
+                // For "Music/Artist/Album" this gives album "Album" and artist "Artist". A path
+                // with no slash throws on the next line and ends in the 1x1 bitmap.
+                albumname = dirname.Substring(dirname.LastIndexOf('/') + 1);
+                artistname = dirname.Substring(0, dirname.LastIndexOf('/'));
+                artistname = artistname.Substring(artistname.LastIndexOf('/') + 1);
 
                 foreach (string img in Directory.GetFiles(dirname, "AlbumArtSmall.jpg"))
                 {
@@ -203,7 +203,7 @@ namespace myTunes
                 }
                 // Without small art, the default picture is captioned "Artist - Album" so albums
                 // can be told apart.
-                newImage = new Bitmap(@"\Program Files\mytunes\fonepics\DefaultSmall.JPG");
+                newImage = new Bitmap(@"program files/mytunes/fonepics/DefaultSmall.JPG");
                 Graphics g = Graphics.FromImage(newImage);
                 g.DrawString(artistname + " - " + albumname,
                     new Font("Tahoma", 5, FontStyle.Regular),

@@ -14,14 +14,14 @@ namespace myTunes
         public clsSong(string fName)
         {
             fileName = fName;
-            folderName = fileName.Substring(0, fileName.LastIndexOf('\\'));
+            folderName = fileName.Substring(0, fileName.LastIndexOf('/'));
 
 
 
 
-            // The path must end in artist\album\file.ext. For example, \Music\A\B\C.mp3 gives
+            // The path must end in artist/album/file.ext. For example, Music/A/B/C.mp3 gives
             // artist A, album B and song C.
-            string[] sng = fileName.Split('\\');
+            string[] sng = fileName.Split('/');
             songName = sng[sng.Length-1];
             songName = songName.Substring(0, songName.LastIndexOf("."));
             albumName = sng[sng.Length-2];

@@ -14,7 +14,7 @@ namespace myTunes
 
         private System.ComponentModel.IContainer components = null;
 
-        public String direct = @"\";
+        public String direct = @".";
         public List<string> directories = new List<string>();
         public int y;
         public int moved;

@@ -198,8 +198,8 @@ namespace myTunes
                         aName = imgList.Keys[max];
                         ucAlbumList1.updateAlbum(aName);
                         // updateAlbum gets the full key, while aName keeps only the text after the
-                        // last backslash, or all of it if there is none.
-                        aName = aName.Substring(aName.LastIndexOf('\\') + 1);
+                        // last slash, or all of it if there is none.
+                        aName = aName.Substring(aName.LastIndexOf('/') + 1);
                     }
                 }
                 else
@@ -209,7 +209,7 @@ namespace myTunes
                     {
                         aName = imgList.Keys[max];
                         ucAlbumList1.updateAlbum(aName);
-                        aName = aName.Substring(aName.LastIndexOf('\\') + 1);
+                        aName = aName.Substring(aName.LastIndexOf('/') + 1);
                     }
                 }
             }

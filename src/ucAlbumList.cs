@@ -26,7 +26,7 @@ namespace myTunes
         /// The image is loaded from a fixed path when the control is constructed, so construction
         /// throws if the file cannot be opened.
         /// </summary>
-        private Image background = new Bitmap(@"\program files\mytunes\fonepics\Background2.jpg");
+        private Image background = new Bitmap(@"program files/mytunes/fonepics/Background2.jpg");
         public ucSong selectedSong;
         public Point init;
         public int count = 0;

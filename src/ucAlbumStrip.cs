@@ -117,10 +117,10 @@ namespace myTunes
                 {
                     // Keys and Values share SortedList order, so the key at this index belongs to
                     // the cover drawn there. albumSelected receives the full key, and aName then
-                    // keeps only the text after the last backslash.
+                    // keeps only the text after the last slash.
                     aName = imgList.Keys[index];
                     albumSelected(aName);
-                    aName = aName.Substring(aName.LastIndexOf('\\') + 1);
+                    aName = aName.Substring(aName.LastIndexOf('/') + 1);
                 }
             }
         }

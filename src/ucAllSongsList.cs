@@ -23,7 +23,7 @@ namespace myTunes
         private PictureBox pictureBox2;
         private Microsoft.WindowsCE.Forms.InputPanel SIP;
         private System.ComponentModel.IContainer components = null;
-        System.Drawing.Image background = new Bitmap(@"\program files\mytunes\fonepics\Background2.jpg");
+        System.Drawing.Image background = new Bitmap(@"program files/mytunes/fonepics/Background2.jpg");
         internal SortedList<string, clsSong> songlist;
         internal SortedList<string, clsSong> filteredList = new SortedList<string, clsSong>();
         internal SortedList<string, clsSong> selectedList;

@@ -75,7 +75,7 @@ namespace myTunes
                     if (i >= 0 && i < artistList.Values.Count)
                     {
                         tempArtist = artistList.Values[i];
-                        tempArtist = tempArtist.Substring(tempArtist.LastIndexOf('\\') + 1);
+                        tempArtist = tempArtist.Substring(tempArtist.LastIndexOf('/') + 1);
                         if (i % 2 == 0)
                         {
                             g.FillRectangle(broundBrsh,

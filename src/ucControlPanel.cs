@@ -16,7 +16,7 @@ namespace myTunes
         /// Loaded from a fixed device path when the control is constructed, so the file has to
         /// exist by then.
         /// </summary>
-        Image background = new Bitmap("\\program files\\mytunes\\fonepics\\Background.jpg");
+        Image background = new Bitmap("program files/mytunes/fonepics/Background.jpg");
 
 
         public AxWMPLib.AxWindowsMediaPlayer Player = new AxWMPLib.AxWindowsMediaPlayer();
@@ -88,7 +88,7 @@ namespace myTunes
             {
 
                 Player.Ctlcontrols.play();
-                pbPlay.Image = new Bitmap("\\Program Files\\mytunes\\fonepics\\pause.jpg");
+                pbPlay.Image = new Bitmap("program files/mytunes/fonepics/pause.jpg");
             }
             catch { }
         }
@@ -98,7 +98,7 @@ namespace myTunes
             try
             {
                 Player.Ctlcontrols.pause();
-                pbPlay.Image = new Bitmap("\\Program Files\\mytunes\\fonepics\\play.jpg");
+                pbPlay.Image = new Bitmap("program files/mytunes/fonepics/play.jpg");
             }
             catch { }
         }
@@ -273,7 +273,7 @@ namespace myTunes
             // The current song's folder. Every album directory that starts with it sets
             // currentAlbumIndex and raises the change, so with several matches the last one stays
             // selected.
-            sngDir = sngDir.Substring(0, sngDir.LastIndexOf('\\'));
+            sngDir = sngDir.Substring(0, sngDir.LastIndexOf('/'));
 
 
             for (int i = 0; i < parentForm.allSongDirs.Count; i++)

@@ -372,7 +372,7 @@ namespace myTunes
         private void pctMinimize_Click(object sender, EventArgs e)
         {
             // This starts a Start Menu shortcut with no arguments.
-            System.Diagnostics.Process.Start(@"/Windows/Start Menu/Programs/PsShutXP.lnk", "");
+            System.Diagnostics.Process.Start(@"Windows/Start Menu/Programs/PsShutXP.lnk", "");
         }
     }
 }

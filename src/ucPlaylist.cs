@@ -25,7 +25,7 @@ namespace myTunes
         public ucSong selectedSong;
         public int currentSongIndex;
 
-        Image background = new Bitmap(@"\program files\mytunes\fonepics\Background2.jpg");
+        Image background = new Bitmap(@"program files/mytunes/fonepics/Background2.jpg");
         frmDirHelper tempDirFrm;
 
         public ucPlaylist()
@@ -64,7 +64,7 @@ namespace myTunes
                     if (i >= 0 && i < playlist.Count)
                     {
                         tempsong = playlist[i];
-                        tempsong = tempsong.Substring(tempsong.LastIndexOf('\\') + 1);
+                        tempsong = tempsong.Substring(tempsong.LastIndexOf('/') + 1);
                         // The playing song gets the highlight instead of the alternating shade.
                         if (i == currentSongIndex)
                         {

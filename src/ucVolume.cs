@@ -20,7 +20,7 @@ namespace myTunes
         /// <summary>
         /// Loaded once from a fixed device path. The paint handler stretches it to fill the panel.
         /// </summary>
-        private System.Drawing.Image background = new Bitmap("\\program files\\mytunes\\fonepics\\Background2.jpg"); // Background bitmap of volume control
+        private System.Drawing.Image background = new Bitmap("program files/mytunes/fonepics/Background2.jpg"); // Background bitmap of volume control
         public int volume = 100;    // Stores the volume percentage value
         public double percentage = 1.0; // Stores the volume percentage value in decimal form
         public bool mute = false;   // Stores whether player is muted
@@ -188,14 +188,14 @@ namespace myTunes
                 setVolume(0); // Set volume to 0
                 // Listeners are told the volume is now 0.
                 n((int)(getVolume()));
-                pbMute.Image = new Bitmap("\\program files\\mytunes\\fonepics\\volumeOff.jpg");
+                pbMute.Image = new Bitmap("program files/mytunes/fonepics/volumeOff.jpg");
             }
             else // If already muted
             {
                 mute = false; // Reset mute flag
                 setVolume(savedVolume); // Set the volume to last non-zero volume
                 n((int)(getVolume()));
-                pbMute.Image = new Bitmap("\\program files\\mytunes\\fonepics\\volumeOn.jpg");
+                pbMute.Image = new Bitmap("program files/mytunes/fonepics/volumeOn.jpg");
             }
         }
     }
