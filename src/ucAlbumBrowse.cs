@@ -114,8 +114,9 @@ namespace myTunes
         protected override void OnPaint(PaintEventArgs e)
         {
             // Outside the range this pass draws nothing and only clamps x. With 20 covers and
-            // width 480 the range is 0 to -1000 + 480 - 50 = -570.
-            if (x <= 0 && x >= -(imgList.Values.Count * 100) / 2 + this.Width - 50)
+            // width 480 the range is 0 to -1000 + 480 - 50 = -570; too few covers to fill the
+            // width leave 0 alone.
+            if (x <= 0 && x >= Math.Min(0, -(imgList.Values.Count * 100) / 2 + this.Width - 50))
             {
                 if (backbuffer == null)
                 {
