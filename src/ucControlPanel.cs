@@ -59,12 +59,12 @@ namespace myTunes
 
             try
             {
-                // Stopped means nothing has been started yet, so the URL has to be loaded from
-                // currentSong before playing. Any state other than playing resumes.
+                // Stopped means nothing has been started yet, so currentSong is played through
+                // play(clsSong), which also starts the position timer. Any state other than
+                // playing resumes.
                 if (Player.playState == WMPLib.WMPPlayState.wmppsStopped) //no song playing
                 {
-                    Player.URL = currentSong.fileName;
-                    play();
+                    play(currentSong);
                 }
                 else if (Player.playState == WMPLib.WMPPlayState.wmppsPlaying)
                 {

@@ -113,7 +113,7 @@ namespace myTunes
                 // The row under the touch comes from the scrolled offset; the list index used
                 // below is one less.
                 int index1 = (-y + PointToClient(Control.MousePosition).Y) / rowheight;
-                if (index1 >= 1 && index1 < playlist.Count)
+                if (index1 >= 1 && index1 <= playlist.Count)
                 {
                     // Left of x 400 plays the row; the right-hand strip, where "-" is drawn,
                     // removes it.
