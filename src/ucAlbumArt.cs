@@ -59,8 +59,9 @@ namespace myTunes
 
         protected override void OnPaint(PaintEventArgs e)
         {
-            // Only albumArt is checked; previousArt and nextArt must be set whenever albumArt is.
-            if (albumArt != null)
+            // All three are checked, because the start-up scan sets them one after another on
+            // its own thread.
+            if (albumArt != null && previousArt != null && nextArt != null)
             {
                 if (backBuffer == null)
                 {
