@@ -45,6 +45,17 @@ namespace myTunes.Tests
             }
         }
 
+        /// <summary>
+        /// Starts the player with a saved playlist of real songs and taps Play.
+        /// </summary>
+        private static ucControlPanel playing(Phone phone, params string[] paths)
+        {
+            File.WriteAllLines(Phone.playlistFile, paths.Select(path => phone.song(path, true)).ToArray());
+            ucControlPanel controls = panel(phone.start());
+            Phone.call(controls, "pbPlay_Click");
+            return controls;
+        }
+
         [Fact]
         public void J1_start_restores_the_saved_playlist_and_shows_its_first_song_stopped()
         {
@@ -215,11 +226,8 @@ namespace myTunes.Tests
         {
             Phone.run(phone =>
             {
-                File.WriteAllLines(Phone.playlistFile, new[] { phone.song("Art/Alb/1.mp3", true) });
-                MyPlayer player = phone.start();
-                ucControlPanel controls = panel(player);
+                ucControlPanel controls = playing(phone, "Art/Alb/1.mp3");
                 PictureBox bar = Phone.get<PictureBox>(controls, "pbSongPosition");
-                Phone.call(controls, "pbPlay_Click");
 
                 Phone.pumpUntil(() => Phone.get<string>(controls, "currentPosString") != "00:00", 3000);
                 Assert.Equal("00:05", Phone.get<string>(controls, "durationString"));
@@ -238,15 +246,10 @@ namespace myTunes.Tests
         {
             Phone.run(phone =>
             {
-                string[] songs = { phone.song("Art/Alb/1.mp3", true), phone.song("Art/Alb/2.mp3", true) };
-                File.WriteAllLines(Phone.playlistFile, songs);
-                MyPlayer player = phone.start();
-                ucControlPanel controls = panel(player);
-                Phone.call(controls, "pbPlay_Click");
-
+                ucControlPanel controls = playing(phone, "Art/Alb/1.mp3", "Art/Alb/2.mp3");
                 controls.Player.Ctlcontrols.currentPosition = 5;
-                Phone.pumpUntil(() => player.nowPlayingIndex == 1, 3000);
-                Assert.Equal(songs[1], controls.Player.URL);
+                Phone.pumpUntil(() => controls.parentForm.nowPlayingIndex == 1, 3000);
+                Assert.Equal(Phone.music + "Art/Alb/2.mp3", controls.Player.URL);
                 Assert.Equal(WMPPlayState.wmppsPlaying, controls.Player.playState);
             });
         }
@@ -315,10 +318,7 @@ namespace myTunes.Tests
         {
             Phone.run(phone =>
             {
-                File.WriteAllLines(Phone.playlistFile, new[] { phone.song("Art/Alb/1.mp3", true) });
-                MyPlayer player = phone.start();
-                ucControlPanel controls = panel(player);
-                Phone.call(controls, "pbPlay_Click");
+                ucControlPanel controls = playing(phone, "Art/Alb/1.mp3");
 
                 SystemState.HeadsetPresent = true;
                 Phone.call(controls, "tmrHeadphones_Tick");
@@ -337,10 +337,7 @@ namespace myTunes.Tests
         {
             Phone.run(phone =>
             {
-                File.WriteAllLines(Phone.playlistFile, new[] { phone.song("Art/Alb/1.mp3", true) });
-                MyPlayer player = phone.start();
-                ucControlPanel controls = panel(player);
-                Phone.call(controls, "pbPlay_Click");
+                ucControlPanel controls = playing(phone, "Art/Alb/1.mp3");
 
                 SystemState.PhoneIncomingCall = true;
                 Phone.call(controls, "trmCallStatus_Tick");
