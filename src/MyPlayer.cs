@@ -176,9 +176,13 @@ namespace myTunes
 
         public void playNextSong()
         {
-            // Wraps around: with 3 entries, index 2 goes to 0. Expects playList to hold at least
-            // one entry; the playlist view is then given the new index.
-            if (nowPlayingIndex == playList.Count - 1)
+            // Wraps around: with 3 entries, index 2 goes to 0, as does an index left past the end.
+            // Nothing to play in an empty playList; the playlist view is then given the new index.
+            if (playList.Count == 0)
+            {
+                return;
+            }
+            if (nowPlayingIndex >= playList.Count - 1)
             {
                 nowPlayingIndex = 0;
             }
@@ -191,8 +195,12 @@ namespace myTunes
         }
         public void playPreviousSong()
         {
-            // Wraps around the other way: index 0 goes to the last entry.
-            if (nowPlayingIndex == 0)
+            // Wraps around the other way: index 0, or an index past Count, goes to the last entry.
+            if (playList.Count == 0)
+            {
+                return;
+            }
+            if (nowPlayingIndex == 0 || nowPlayingIndex > playList.Count)
             {
                 nowPlayingIndex = playList.Count - 1;
             }

@@ -111,6 +111,21 @@ namespace myTunes.Tests
                 Assert.Equal(2, player.nowPlayingIndex);
                 Assert.Equal(songs[2], panel.Player.URL);
                 Assert.Equal(2, Phone.get<ucMenuBar>(player, "ucMenuBar1").currentPlaylist.currentSongIndex);
+
+                // An index left past the end by Clear or "-" wraps both ways
+                player.nowPlayingIndex = 5;
+                player.playNextSong();
+                Assert.Equal(0, player.nowPlayingIndex);
+                player.nowPlayingIndex = 5;
+                player.playPreviousSong();
+                Assert.Equal(2, player.nowPlayingIndex);
+
+                // An empty playlist leaves the player as it was
+                player.playList.Clear();
+                player.playNextSong();
+                player.playPreviousSong();
+                Assert.Equal(2, player.nowPlayingIndex);
+                Assert.Equal(songs[2], panel.Player.URL);
             });
         }
 
