@@ -249,7 +249,7 @@ namespace myTunes
         {
             // Clamps y so the list starts at the top or its last row ends at the bottom edge. With
             // 20 rows of 60 and Height 800, the lowest y is -400.
-            if (y > 0)
+            if (y >= 0)
                 y = 0;
             else if (y < -directories.Count * rowheight + this.Height)
                 y = -directories.Count * rowheight + this.Height;

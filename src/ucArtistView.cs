@@ -176,7 +176,7 @@ namespace myTunes
 
         private void tmrSnap_Tick(object sender, EventArgs e)
         {
-            if (y > 0)
+            if (y >= 0)
             {
                 y = 0;
             }

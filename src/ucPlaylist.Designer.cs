@@ -52,6 +52,7 @@ namespace myTunes
             this.pnlOptions.Controls.Add(this.btnLoad);
             this.pnlOptions.Controls.Add(this.btnClear);
             this.pnlOptions.Controls.Add(this.btnShuffle);
+            this.pnlOptions.BackColor = System.Drawing.SystemColors.Control;
             this.pnlOptions.Location = new System.Drawing.Point(0, 0);
             this.pnlOptions.Name = "pnlOptions";
             this.pnlOptions.Size = new System.Drawing.Size(480, 45);

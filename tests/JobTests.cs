@@ -433,7 +433,10 @@ namespace myTunes.Tests
 
                 Phone.tap(artists, 100, 20, "ucAllSongsList_MouseDown", "ucAllSongsList_MouseUp");
                 Assert.Equal(new[] { Phone.music + "Art1/Alb1", Phone.music + "Art1/Alb2" }, strip.imgList.Keys);
-                Phone.tap(artists, 450, artists.y + 20, "ucAllSongsList_MouseDown", "ucAllSongsList_MouseUp");
+                Phone.pumpUntil(() => !Phone.get<Timer>(artists, "tmrAnimate").Enabled
+                    && !Phone.get<Timer>(artists, "tmrSnap").Enabled);
+                Assert.Equal(0, artists.y);
+                Phone.tap(artists, 450, 20, "ucAllSongsList_MouseDown", "ucAllSongsList_MouseUp");
                 Assert.Equal(3, player.playList.Count);
                 Phone.idle(list);
                 Assert.Equal(3, list.Songs.Count);
@@ -528,7 +531,9 @@ namespace myTunes.Tests
                 Phone.tap(picker, 450, row * 60 + 30, "frmDirHelper_MouseDown", "frmDirHelper_MouseUp");
                 Assert.Equal(new[] { "./Storage card/Music" }, picker.directories);
 
-                Phone.tap(picker, 100, picker.y + 30, "frmDirHelper_MouseDown", "frmDirHelper_MouseUp");
+                Phone.pumpUntil(() => !Phone.get<Timer>(picker, "tmrAnimate").Enabled
+                    && !Phone.get<Timer>(picker, "tmrSnap").Enabled);
+                Phone.tap(picker, 100, 30, "frmDirHelper_MouseDown", "frmDirHelper_MouseUp");
                 Assert.Equal("./Storage card/Music", picker.direct);
                 Assert.False(picker.Visible);
             });
