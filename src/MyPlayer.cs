@@ -56,7 +56,9 @@ namespace myTunes
         /// </summary>
         public SortedList<string, string> Artists = new SortedList<string, string>();
 
-        internal SortedList<string, clsSong> allSongs;
+        // The scan's shared list from the start, so the menu bar's song list that Load hands it
+        // to fills as the scan runs.
+        internal SortedList<string, clsSong> allSongs = clsFolderAccess.allSongsList;
 
         // All directories of all folders with songs
         public List<string> allSongDirs;
@@ -254,8 +256,12 @@ namespace myTunes
             // setUpSongs needs allSongDirs.
             getArtists();
             
-            this.updateAlbumControls(0);
-            ucAlbumArt1.updateGraphics();
+            // A card without album folders has no cover to show.
+            if (allSongDirs.Count > 0)
+            {
+                this.updateAlbumControls(0);
+                ucAlbumArt1.updateGraphics();
+            }
 
             allSongsThread.Start();
         }
@@ -299,6 +305,12 @@ namespace myTunes
         /// <param name="change"></param>
         public void updateAlbumControls(int change)
         {
+            // The scan thread hands this to the UI thread, which owns the controls.
+            if (this.InvokeRequired)
+            {
+                this.Invoke(new ucAlbumArt.albChanged(updateAlbumControls), change);
+                return;
+            }
             // Only change 0 reads the centre cover from disk; for 1 and -1 the centre comes from a
             // cached neighbour.
             if (change == 0) // Update everything

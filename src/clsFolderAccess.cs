@@ -105,10 +105,10 @@ namespace myTunes
                     if ((song.ToLower().EndsWith(".mp3")
                         || song.ToLower().EndsWith(".wma")))
                     {
-                        // Keyed by file name alone, e.g. "Music/A/B/01.mp3" gives "01.mp3". A
-                        // second file with the same name throws in Add. The catch then skips the
-                        // rest of that folder and its subfolders.
-                        allSongsList.Add(song.Substring(song.LastIndexOf('/') + 1),
+                        // Keyed by file name and then the path, e.g. "Music/A/B/01.mp3" gives
+                        // "01.mp3/Music/A/B/01.mp3", so the list sorts by file name and a second
+                        // album's "01.mp3" is kept too.
+                        allSongsList.Add(song.Substring(song.LastIndexOf('/') + 1) + "/" + song,
                             new clsSong(song));
                     }
                 }
@@ -199,6 +199,8 @@ namespace myTunes
                     newImage = new Bitmap(100, 100);
                     Graphics temp1 = Graphics.FromImage(newImage);
                     temp1.DrawImage(temp, new Rectangle(0, 0, 100, 100), 0, 0, temp.Width, temp.Height, GraphicsUnit.Pixel, new System.Drawing.Imaging.ImageAttributes());
+                    temp1.Dispose();
+                    temp.Dispose();
                     return newImage;
                 }
                 // Without small art, the default picture is captioned "Artist - Album" so albums
@@ -208,6 +210,7 @@ namespace myTunes
                 g.DrawString(artistname + " - " + albumname,
                     new Font("Tahoma", 5, FontStyle.Regular),
                     new SolidBrush(Color.RoyalBlue), new Rectangle(0, 0, 100, 100));
+                g.Dispose();
                 return newImage;
             }
             catch { }

@@ -31,22 +31,25 @@ namespace myTunes
 
         public static void writePlaylist(string playlistFileName, List<string> playlist)
         {
-            // The playlist is written fresh. Errors while writing are swallowed, which can leave a
-            // partial file.
-            if (File.Exists(playlistFileName))
-            {
-                File.Delete(playlistFileName);
-            }
-            StreamWriter sw = new StreamWriter(playlistFileName);
+            // The playlist is written fresh to a new file, which replaces the old one only once
+            // it is whole. An error while writing reaches the caller and leaves the old file.
+            StreamWriter sw = new StreamWriter(playlistFileName + ".new");
             try
             {
                 foreach (string line in playlist)
                 {
                     sw.WriteLine(line);
                 }
+            }
+            finally
+            {
                 sw.Close();
             }
-            catch { }
+            if (File.Exists(playlistFileName))
+            {
+                File.Delete(playlistFileName);
+            }
+            File.Move(playlistFileName + ".new", playlistFileName);
         }
     }
 }

@@ -59,10 +59,10 @@ namespace myTunes
 
             try
             {
-                // Stopped means nothing has been started yet, so currentSong is played through
-                // play(clsSong), which also starts the position timer. Any state other than
-                // playing resumes.
-                if (Player.playState == WMPLib.WMPPlayState.wmppsStopped) //no song playing
+                // Stopped, or undefined before the player has had any song, means nothing has
+                // been started yet, so currentSong is played through play(clsSong), which also
+                // starts the position timer. Any state other than playing resumes.
+                if (Player.playState == WMPLib.WMPPlayState.wmppsStopped || Player.playState == WMPLib.WMPPlayState.wmppsUndefined) //no song playing
                 {
                     play(currentSong);
                 }
@@ -134,7 +134,8 @@ namespace myTunes
             durationString = Player.currentMedia.durationString;
             // The fraction played, from 0 to 1. For example, 30 s of a 120 s song gives 0.25, so
             // the bar is 120 px wide on a 480 px panel.
-            percentage = (double)currentPos / (double)songLength;
+            // A duration the player doesn't know yet reads 0 and leaves the bar empty.
+            percentage = songLength > 0 ? (double)currentPos / (double)songLength : 0;
             //set position indicator
 
             pbSongPosition.Width = (int)(pnlSongPosition.Width * percentage);
@@ -144,13 +145,17 @@ namespace myTunes
         private void tmrPlayer_Tick(object sender, EventArgs e)
         {
 
-            // Any state other than playing or paused counts as the end of the song. It raises
+            // Any state other than playing, paused, or the transitioning, buffering and ready
+            // states of a song being started counts as the end of the song. It raises
             // songFinished on every tick while that state lasts.
             if (Player.playState == WMPLib.WMPPlayState.wmppsPlaying)
             {
                 updateTicker();
             }
-            else if(Player.playState != WMPLib.WMPPlayState.wmppsPaused)
+            else if(Player.playState != WMPLib.WMPPlayState.wmppsPaused
+                && Player.playState != WMPLib.WMPPlayState.wmppsTransitioning
+                && Player.playState != WMPLib.WMPPlayState.wmppsBuffering
+                && Player.playState != WMPLib.WMPPlayState.wmppsReady)
             {
                 //end of song
                 songFinished(currentSong);

@@ -93,6 +93,7 @@ namespace myTunes
                             new Rectangle(460, y + i * rowheight + rowheight / 3, rowheight / 3, rowheight));
                     }
                 }
+                g.Dispose();
                 // Drawn 40 pixels down to leave room for the options panel.
                 e.Graphics.DrawImage(backbuffer, 0, 40);                
             }
@@ -110,14 +111,14 @@ namespace myTunes
             // Under 5 pixels of total travel, the release is a tap rather than a drag.
             if (dist < 5)
             {
-                // The row under the touch comes from the scrolled offset; the list index used
-                // below is one less.
-                int index1 = (-y + PointToClient(Control.MousePosition).Y) / rowheight;
+                // The row under the touch comes from the scrolled offset, less the 40 pixels the
+                // rows are drawn down by; the list index used below is one less.
+                int index1 = (-y + PointToClient(Control.MousePosition).Y + rowheight - 40) / rowheight;
                 if (index1 >= 1 && index1 <= playlist.Count)
                 {
                     // Left of x 400 plays the row; the right-hand strip, where "-" is drawn,
                     // removes it.
-                    if (Control.MousePosition.X < 400 && index1 - 1 < playlist.Count)
+                    if (PointToClient(Control.MousePosition).X < 400 && index1 - 1 < playlist.Count)
                     {
                         // Set before raising the event so the next paint highlights this row.
                         currentSongIndex = index1 - 1;
@@ -181,9 +182,8 @@ namespace myTunes
 
         private void tmrSnap_Tick(object sender, EventArgs e)
         {
-            // The top is checked first, so a list shorter than 660 pixels, whose lower limit is
-            // positive, always settles at 0.
-            if (y > 0)
+            // A list shorter than 660 pixels, whose lower limit is positive, always settles at 0.
+            if (y > 0 || -playlist.Count * rowheight + 660 > 0)
             {
                 y = 0;
             }

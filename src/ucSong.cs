@@ -46,6 +46,7 @@ namespace myTunes
                 // draw songname and +
                 g.DrawString(Song.songName, fnt, brsh, new Rectangle(0, 0, Width, Height));
                 g.DrawString(sngAddDelete, fnt, brsh, new Rectangle(Width - 40, 10, Width, Height));
+                g.Dispose();
                 
                 //blit backbuffer
                 e.Graphics.DrawImage(backbuffer, 0, 0);

@@ -173,9 +173,10 @@ namespace myTunes
         public int getVolume()
         {
             // This also updates the percentage field as a side effect. For example, width 209 over
-            // 419 gives 0.4988, which returns 49 because the cast truncates.
+            // 419 gives 0.4988, which rounds to 50, so a width that setVolume gives for a percent
+            // reads back as that percent.
             percentage = (double)pbVolume.Width / (double)pnlVolume.Width; // Get position of bar as a decimal percentage of total
-            return (int)(percentage * 100.0 );
+            return (int)Math.Round(percentage * 100.0 );
         }
         // Mute button
         private void pbMute_Click(object sender, EventArgs e)

@@ -9,9 +9,13 @@ namespace WMPLib
     // The real player's numbers
     public enum WMPPlayState
     {
+        wmppsUndefined = 0,
         wmppsStopped = 1,
         wmppsPaused = 2,
-        wmppsPlaying = 3
+        wmppsPlaying = 3,
+        wmppsBuffering = 6,
+        wmppsTransitioning = 9,
+        wmppsReady = 10
     }
 }
 
@@ -62,7 +66,8 @@ namespace AxWMPLib
         public class Controls
         {
             internal Media media = new Media(0);
-            private WMPLib.WMPPlayState playState = WMPLib.WMPPlayState.wmppsStopped;
+            // Undefined until a song is opened
+            private WMPLib.WMPPlayState playState = WMPLib.WMPPlayState.wmppsUndefined;
             private bool opened = false;
             // Position when play() last started or the position was set
             private double startPosition = 0;
