@@ -154,6 +154,7 @@ namespace myTunes
                 }
             }
 
+            g.Dispose();
             e.Graphics.DrawImage(backBuffer,0,0);
         }
 
@@ -190,10 +191,10 @@ namespace myTunes
                 index = (-y+ this.PointToClient(Control.MousePosition).Y) / rowheight;
                 if (index >= 0 && index < directories.Count)
                 {
-                    // Taps left of screen X 400 select the folder and raise dirSelected. Taps
-                    // further right, where the ">" is drawn, open the folder and list its
-                    // subfolders instead.
-                    if (Control.MousePosition.X < 400)
+                    // Taps left of X 400 select the folder and raise dirSelected. Taps further
+                    // right, where the ">" is drawn, open the folder and list its subfolders
+                    // instead.
+                    if (this.PointToClient(Control.MousePosition).X < 400)
                     {
                             direct = directories[index];
                             dirSelected(direct);
@@ -248,8 +249,8 @@ namespace myTunes
         private void tmrSnap_Tick(object sender, EventArgs e)
         {
             // Clamps y so the list starts at the top or its last row ends at the bottom edge. With
-            // 20 rows of 60 and Height 800, the lowest y is -400.
-            if (y >= 0)
+            // 20 rows of 60 and Height 800, the lowest y is -400; a shorter list stays at 0.
+            if (y > 0 || -directories.Count * rowheight + this.Height > 0)
                 y = 0;
             else if (y < -directories.Count * rowheight + this.Height)
                 y = -directories.Count * rowheight + this.Height;

@@ -74,13 +74,14 @@ namespace myTunes
                 g.DrawImage(previousArt, new Rectangle(0, 0, this.Width, this.Height), locX + 480, 0, previousArt.Width, previousArt.Height, GraphicsUnit.Pixel, Attr);
                 g.DrawImage(albumArt, new Rectangle(0, 0, this.Width, this.Height), locX, 0, albumArt.Width, albumArt.Height, GraphicsUnit.Pixel, Attr);
                 g.DrawImage(nextArt, new Rectangle(0, 0, this.Width, this.Height), locX - 480, 0, nextArt.Width, nextArt.Height, GraphicsUnit.Pixel, Attr);
+                g.Dispose();
                 e.Graphics.DrawImage(backBuffer, 0, 0);
             }
         }
 
         private void tmrMov_Tick(object sender, EventArgs e)
         {
-            moved = init.X - Parent.PointToScreen(MousePosition).X;
+            moved = init.X - MousePosition.X;
             init = MousePosition;
             locX += moved;
             Invalidate();
@@ -92,8 +93,10 @@ namespace myTunes
             {
                 // With no albumArt this throws, the catch swallows it, and the drag never starts.
                 percentage = (double)albumArt.Width / (double)Width;
-                // Stops a running finish so a new drag picks up from the current locX.
+                // Stops a running finish so a new drag picks up from the current locX. A tap
+                // that moves nothing then changes no album.
                 tmrFinish.Enabled = false;
+                change = 0;
                 init = MousePosition;
                 moved = 0;
                 dist = 0;
@@ -126,8 +129,7 @@ namespace myTunes
             else
             {
                 locX = 0;
-                // Throws if albumChanged has no handler. change keeps its value from the previous
-                // swipe.
+                // Throws if albumChanged has no handler. change is 0 unless this swipe set it.
                 d.Invoke(change);
                 tmrFinish.Enabled = false;
             }

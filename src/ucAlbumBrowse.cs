@@ -146,6 +146,7 @@ namespace myTunes
                         catch { }
                     }
                 }
+                g.Dispose();
                 // The strip sits at Height - 200, under ucAlbumList1, which fills the top 500
                 // pixels.
                 e.Graphics.DrawImage(backbuffer, 0, this.Height - 200);
@@ -158,7 +159,7 @@ namespace myTunes
                 }
                 else
                 {
-                    x = -(imgList.Values.Count * 100 / 2) + this.Width - 50;
+                    x = Math.Min(0, -(imgList.Values.Count * 100 / 2) + this.Width - 50);
                 }
             }
         }
@@ -193,7 +194,7 @@ namespace myTunes
                 if (PointToClient(MousePosition).Y < 600)
                 {
                     // With x = -250 and X = 130: (130 + 250) / 100 = 3, giving cover 6.
-                    int max = (MousePosition.X - x) / 100 * 2;
+                    int max = (PointToClient(MousePosition).X - x) / 100 * 2;
                     if (max >= 0 && max < imgList.Count)
                     {
                         aName = imgList.Keys[max];
@@ -205,7 +206,7 @@ namespace myTunes
                 }
                 else
                 {
-                    int max = ((MousePosition.X - x) / 100 * 2) + 1;
+                    int max = ((PointToClient(MousePosition).X - x) / 100 * 2) + 1;
                     if (max >= 0 && max < imgList.Count)
                     {
                         aName = imgList.Keys[max];

@@ -76,6 +76,7 @@ namespace myTunes
                     }
                     catch { }
                 }
+                g.Dispose();
                 e.Graphics.DrawImage(backbuffer, 0, 0);
             }
         }
@@ -111,8 +112,8 @@ namespace myTunes
             }
             if (dist < 10)
             {
-                // With x = -250, a tap at screen X 130 gives (130 + 250) / 100 = 3.
-                index = (Control.MousePosition.X - x) / 100;
+                // With x = -250, a tap at X 130 gives (130 + 250) / 100 = 3.
+                index = (PointToClient(Control.MousePosition).X - x) / 100;
                 if (index >= 0 && index < imgList.Count)
                 {
                     // Keys and Values share SortedList order, so the key at this index belongs to

@@ -167,9 +167,9 @@ namespace myTunes
                 g = Graphics.FromImage(backbuffer);
                 g.Clear(Color.FromArgb(64, 64, 64));
 
-                // Draws ten rows starting at the first visible one. With y = -150 the first is row
-                // 2 (150/70), drawn at -10, so rows 2 to 11 cover the 660 pixels.
-                for (int i = -y / rowHeight; i <= (-y / rowHeight) + 9; i++)
+                // Draws eleven rows starting at the first visible one. With y = -150 the first is
+                // row 2 (150/70), drawn at -10, so rows 2 to 12 cover the 660 pixels.
+                for (int i = -y / rowHeight; i <= (-y / rowHeight) + 10; i++)
                 {
                     if (i >= 0 && i < selectedList.Count)
                     {
@@ -201,6 +201,7 @@ namespace myTunes
                 }
 
 
+                g.Dispose();
                 e.Graphics.DrawImage(backbuffer, 0, 40);
             }
             catch { }
@@ -226,15 +227,15 @@ namespace myTunes
 
         private void ucAllSongsList_MouseDown(object sender, MouseEventArgs e)
         {
-            // Same row formula as MouseUp. With y = 0 and a touch at Y = 200: (200 + 35) / 70 - 1
-            // = 2.
-            pressedSong = (-y + (PointToClient(MousePosition).Y + rowHeight / 2)) / rowHeight - 1;
+            // Same row formula as MouseUp, less the 40-pixel search panel. With y = 0 and a touch
+            // at Y = 200: (200 + 30) / 70 - 1 = 2.
+            pressedSong = (-y + (PointToClient(MousePosition).Y + rowHeight - 40)) / rowHeight - 1;
             moved = 0;
             init = MousePosition;
             dist = 0;
 
             // Short lists never start tracking, so dist stays 0 and every touch counts as a tap.
-            if (selectedList.Count * rowHeight > this.Height)
+            if (selectedList.Count * rowHeight > 660)
             {
                 tmrMov.Enabled = true;
             }
@@ -253,10 +254,10 @@ namespace myTunes
             // Under 10 pixels of total movement counts as a tap, not a drag.
             if (dist < 10)
             {
-                int index = (-y + (PointToClient(MousePosition).Y + rowHeight / 2)) / rowHeight;
+                int index = (-y + (PointToClient(MousePosition).Y + rowHeight - 40)) / rowHeight;
                 if (index - 1 >= 0 && index - 1 < selectedList.Count)
                 {
-                    if (MousePosition.X < 400)
+                    if (PointToClient(MousePosition).X < 400)
                     {
                         parentForm.ucAlbumList1_songSelected(selectedList.Values[index - 1].fileName);
                     }

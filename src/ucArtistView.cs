@@ -98,6 +98,7 @@ namespace myTunes
                     }
                 }
 
+                g.Dispose();
                 e.Graphics.DrawImage(backbuffer, 0, 0);
              }
             catch { }
@@ -126,7 +127,7 @@ namespace myTunes
                 if (index1 >= 0 && index1 < artistList.Count)
                 {
                     // Left of x 400 opens the artist; the strip holding "+" adds it.
-                    if (Control.MousePosition.X < 400)
+                    if (PointToClient(Control.MousePosition).X < 400)
                     {
                         artistSelected(artistList.Values[index1]);
                     }
@@ -176,13 +177,13 @@ namespace myTunes
 
         private void tmrSnap_Tick(object sender, EventArgs e)
         {
-            if (y >= 0)
+            // The top is checked first, so a list shorter than the control settles at 0.
+            if (y > 0 || -artistList.Values.Count * rowHeight + Height > 0)
             {
                 y = 0;
             }
             else
             {
-                // The top is checked first, so a list shorter than the control settles at 0.
                 if (y < -artistList.Values.Count * rowHeight + Height)
                 {
                     y = -artistList.Values.Count * rowHeight + Height;

@@ -65,7 +65,7 @@ namespace myTunes
         protected override void OnPaint(PaintEventArgs e)
         {
 
-            if (backbuffer == null || backbuffer.Height != Height)
+            if (backbuffer == null || backbuffer.Height != Height || backbuffer.Width != Width)
             {
                 backbuffer = new Bitmap(Width, Height);
             }
@@ -96,6 +96,7 @@ namespace myTunes
                     g.DrawString("+", fnt, brsh, new Rectangle(460, y + i * itemHeight + 20, 80, itemHeight));
                 }
             }
+            g.Dispose();
             e.Graphics.DrawImage(backbuffer, 0, 0);
         }
 
@@ -142,9 +143,9 @@ namespace myTunes
                 int item = (-y + (PointToClient(Control.MousePosition).Y + itemHeight)) / itemHeight;
                 if (item-1 >= 0 && item-1 < songList.Count)
                 {
-                    // Control.MousePosition is in screen coordinates; taps at X 400 or more queue
-                    // the song through AddItem, others play it through itemSelect.
-                    if (Control.MousePosition.X < 400)
+                    // Taps at client X 400 or more queue the song through AddItem, others play it
+                    // through itemSelect.
+                    if (PointToClient(Control.MousePosition).X < 400)
                     {itemSelect(songList[item - 1].fileName);}
                     else
                     {AddItem(songList[item-1].fileName);}

@@ -67,7 +67,7 @@ namespace myTunes.Tests
                 MyPlayer player = phone.start();
                 Assert.Equal(new[] { first, second }, player.playList);
                 Assert.Equal("One", panel(player).currentSong.songName);
-                Assert.Equal(WMPPlayState.wmppsStopped, panel(player).Player.playState);
+                Assert.Equal(WMPPlayState.wmppsUndefined, panel(player).Player.playState);
                 Phone.pumpUntil(() => player.PointToScreen(Point.Empty) == Point.Empty && player.ClientSize == new Size(480, 800));
             });
         }
@@ -75,6 +75,13 @@ namespace myTunes.Tests
         [Fact]
         public void J2_scan_finds_albums_artists_songs_and_covers_and_shows_the_first_album()
         {
+            // A card without album folders leaves the lists empty and the scan running to its end
+            Phone.run(phone =>
+            {
+                MyPlayer empty = phone.start();
+                Assert.Empty(empty.allSongDirs);
+                Assert.Empty(empty.allSongs);
+            });
             Phone.run(phone =>
             {
                 phone.song("Art1/Alb1/a.mp3");
@@ -126,6 +133,12 @@ namespace myTunes.Tests
                 Phone.idle(list);
                 Assert.Equal(0, player.currentAlbumIndex);
                 Assert.Equal(player.allSongDirs[0], list.directory);
+
+                // A tap without a drag stays on the album
+                Phone.call(art, "ucAlbumArt_MouseDown");
+                Phone.call(art, "ucAlbumArt_MouseUp");
+                Phone.pumpUntil(() => !finish.Enabled);
+                Assert.Equal(0, player.currentAlbumIndex);
             });
         }
 
@@ -308,7 +321,7 @@ namespace myTunes.Tests
                 Assert.Equal(fonepic("volumeOff.jpg"), pixel(mute.Image, 5, 5));
                 Phone.call(volume, "pbMute_Click");
                 Assert.Equal(volume.getVolume(), wmp.settings.volume);
-                Assert.InRange(wmp.settings.volume, saved - 1, saved);
+                Assert.Equal(saved, wmp.settings.volume);
                 Assert.Equal(fonepic("volumeOn.jpg"), pixel(mute.Image, 5, 5));
             });
         }
@@ -365,7 +378,7 @@ namespace myTunes.Tests
                 Assert.Equal(Screen.PrimaryScreen.Bounds.Height, menu(player).Height);
                 Assert.Same(player.playList, view.playlist);
 
-                Phone.tap(view, 100, 130, "temp_MouseDown", "temp_MouseUp");
+                Phone.tap(view, 100, 105, "temp_MouseDown", "temp_MouseUp");
                 Assert.Equal(1, view.currentSongIndex);
                 Assert.Equal(1, player.nowPlayingIndex);
                 Assert.Equal(songs[1], panel(player).Player.URL);
@@ -373,18 +386,22 @@ namespace myTunes.Tests
                 Phone.tap(view, 450, 70, "temp_MouseDown", "temp_MouseUp");
                 Assert.Equal(new[] { songs[1], songs[2] }, player.playList);
 
-                player.playList.AddRange(songs.Concat(songs).Concat(songs));
+                string[] more = songs.Concat(songs).Concat(songs).Concat(songs).ToArray();
+                player.playList.AddRange(more);
                 Phone.call(view, "btnShuffle_Click");
-                Assert.Equal(songs.Concat(songs).Concat(songs).Concat(songs.Skip(1)).OrderBy(s => s), player.playList.OrderBy(s => s));
+                Assert.Equal(more.Concat(songs.Skip(1)).OrderBy(s => s), player.playList.OrderBy(s => s));
 
                 Cursor.Position = view.PointToScreen(new Point(100, 300));
                 Phone.call(view, "temp_MouseDown");
                 Cursor.Position = view.PointToScreen(new Point(100, 200));
                 Phone.call(view, "tmrMove_Tick");
                 Assert.Equal(-100, view.y);
+                Phone.call(view, "temp_MouseUp");
 
                 Phone.call(view, "btnClear_Click");
                 Assert.Empty(player.playList);
+                Assert.Equal(0, view.y);
+                Phone.pumpUntil(() => !Phone.get<Timer>(view, "tmrAnimate").Enabled && !Phone.get<Timer>(view, "tmrSnap").Enabled);
                 Assert.Equal(0, view.y);
             });
         }
@@ -407,6 +424,10 @@ namespace myTunes.Tests
                 Phone.pumpUntil(() => view.backbuffer != null);
                 Assert.Equal(pixel(view.imgList.Values[0], 50, 90), view.backbuffer.GetPixel(50, 90));
                 Assert.Equal(pixel(view.imgList.Values[1], 50, 90), view.backbuffer.GetPixel(50, 190));
+                view.x = -30;
+                view.Invalidate();
+                Phone.pumpUntil(() => view.x != -30);
+                Assert.Equal(0, view.x);
 
                 Phone.tap(view, 50, 650, "ucAlbumBrowse_MouseDown", "ucAlbumBrowse_MouseUp");
                 Phone.idle(view.ucAlbumList1);
@@ -436,6 +457,14 @@ namespace myTunes.Tests
                 Phone.pumpUntil(() => !Phone.get<Timer>(artists, "tmrAnimate").Enabled
                     && !Phone.get<Timer>(artists, "tmrSnap").Enabled);
                 Assert.Equal(0, artists.y);
+                Cursor.Position = artists.PointToScreen(new Point(100, 60));
+                Phone.call(artists, "ucAllSongsList_MouseDown");
+                Cursor.Position = artists.PointToScreen(new Point(100, 30));
+                Phone.call(artists, "tmrMov_Tick");
+                Phone.call(artists, "ucAllSongsList_MouseUp");
+                Phone.pumpUntil(() => !Phone.get<Timer>(artists, "tmrAnimate").Enabled
+                    && !Phone.get<Timer>(artists, "tmrSnap").Enabled);
+                Assert.Equal(0, artists.y);
                 Phone.tap(artists, 450, 20, "ucAllSongsList_MouseDown", "ucAllSongsList_MouseUp");
                 Assert.Equal(3, player.playList.Count);
                 Phone.idle(list);
@@ -457,6 +486,7 @@ namespace myTunes.Tests
                 phone.song("Art1/Alb2/Blue.mp3");
                 phone.song("Art2/Alb3/Green.mp3");
                 MyPlayer player = phone.start();
+                Assert.Same(player.allSongs, menu(player).allSongs.songlist);
                 Phone.call(menu(player), "pctAllSongs_Click");
                 ucAllSongsList view = menu(player).allSongs;
                 InputPanel keyboard = Phone.get<InputPanel>(view, "SIP");
@@ -472,7 +502,7 @@ namespace myTunes.Tests
                 Assert.True(keyboard.Enabled);
                 box.Text = "art1";
                 Phone.call(view, "pictureBox1_Click");
-                Assert.Equal(new[] { "Blue.mp3", "Red.mp3" }, view.selectedList.Keys);
+                Assert.Equal(new[] { "Blue", "Red" }, view.selectedList.Values.Select(song => song.songName));
                 Assert.False(keyboard.Enabled);
 
                 Phone.call(view, "txtSearch_GotFocus");
@@ -480,6 +510,15 @@ namespace myTunes.Tests
                 Assert.Same(player.allSongs, view.selectedList);
                 Assert.Equal("", box.Text);
                 Assert.False(keyboard.Enabled);
+
+                // A first row scrolled almost out of sight leaves no strip at the bottom unpainted
+                for (int i = 0; i < 12; i++)
+                {
+                    view.selectedList.Add(i.ToString("00"), new clsSong(Phone.music + "Art/Alb/" + i + ".mp3"));
+                }
+                view.y = -139;
+                view.Invalidate();
+                Phone.pumpUntil(() => view.backbuffer != null && view.backbuffer.GetPixel(440, 640) == Color.FromArgb(84, 84, 84));
             });
         }
 
@@ -533,6 +572,14 @@ namespace myTunes.Tests
 
                 Phone.pumpUntil(() => !Phone.get<Timer>(picker, "tmrAnimate").Enabled
                     && !Phone.get<Timer>(picker, "tmrSnap").Enabled);
+                Cursor.Position = picker.PointToScreen(new Point(100, 60));
+                Phone.call(picker, "frmDirHelper_MouseDown");
+                Cursor.Position = picker.PointToScreen(new Point(100, 30));
+                Phone.call(picker, "tmrMov_Tick");
+                Phone.call(picker, "frmDirHelper_MouseUp");
+                Phone.pumpUntil(() => !Phone.get<Timer>(picker, "tmrAnimate").Enabled
+                    && !Phone.get<Timer>(picker, "tmrSnap").Enabled);
+                Assert.Equal(0, picker.y);
                 Phone.tap(picker, 100, 30, "frmDirHelper_MouseDown", "frmDirHelper_MouseUp");
                 Assert.Equal("./Storage card/Music", picker.direct);
                 Assert.False(picker.Visible);

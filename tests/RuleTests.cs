@@ -36,9 +36,12 @@ namespace myTunes.Tests
                 phone.song("Art/Alb1/c.mp3");
                 File.WriteAllText(music + "Art/Alb1/notes.txt", "");
                 phone.song("Art/Alb2/d.mp3");
+                phone.song("Art/Alb2/c.mp3");
                 Assert.Equal(3, clsFolderAccess.getAlbumSongs(music + "Art/Alb1").Count);
                 Assert.Equal(new[] { music + "Art/Alb1", music + "Art/Alb2" }, clsFolderAccess.getAllSongFolders(music).OrderBy(d => d));
-                Assert.Equal(new[] { "a.MP3", "b.Wma", "c.mp3", "d.mp3" }, clsFolderAccess.getAllSongs(music).Keys);
+                // Sorted by file name; two albums' songs of one name are both kept
+                Assert.Equal(new[] { "Alb1/a.MP3", "Alb1/b.Wma", "Alb1/c.mp3", "Alb2/c.mp3", "Alb2/d.mp3" },
+                    clsFolderAccess.getAllSongs(music).Values.Select(song => song.fileName.Substring(music.Length + 4)));
             });
         }
 
