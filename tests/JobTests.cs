@@ -566,6 +566,7 @@ namespace myTunes.Tests
 
                 Phone.call(menu(player).currentPlaylist, "btnLoad_Click");
                 Assert.True(picker.Visible);
+                Phone.pumpUntil(() => picker.PointToScreen(Point.Empty) == Point.Empty);
                 int row = picker.directories.IndexOf("./Storage card");
                 Phone.tap(picker, 450, row * 60 + 30, "frmDirHelper_MouseDown", "frmDirHelper_MouseUp");
                 Assert.Equal(new[] { "./Storage card/Music" }, picker.directories);
