@@ -167,7 +167,7 @@ namespace myTunes
         {
             // While dragging, the bar width follows the touch X every 10 ms. The new position in
             // seconds is kept in currentPos and applied only on release.
-            pbSongPosition.Width = Control.MousePosition.X;
+            pbSongPosition.Width = pnlSongPosition.PointToClient(Control.MousePosition).X;
             percentage = (double)pbSongPosition.Width / (double)pnlSongPosition.Width;
 
             currentPos = songLength * percentage;
