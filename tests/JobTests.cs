@@ -196,11 +196,7 @@ namespace myTunes.Tests
                 Phone.call(list, "pnlAddAllSongs_Click");
                 Assert.Equal(11, player.playList.Count);
 
-                Cursor.Position = scroll.PointToScreen(new Point(100, 300));
-                Phone.call(scroll, "ucScrollList_MouseDown");
-                Cursor.Position = scroll.PointToScreen(new Point(100, 200));
-                Phone.call(scroll, "tmrMov_Tick");
-                Phone.call(scroll, "ucScrollList_MouseUp");
+                Phone.drag(scroll, 100, 300, 200, "ucScrollList_MouseDown", "tmrMov_Tick", "ucScrollList_MouseUp");
                 Assert.Equal(-100, scroll.y);
                 Assert.Equal(11, player.playList.Count);
             });
@@ -391,17 +387,13 @@ namespace myTunes.Tests
                 Phone.call(view, "btnShuffle_Click");
                 Assert.Equal(more.Concat(songs.Skip(1)).OrderBy(s => s), player.playList.OrderBy(s => s));
 
-                Cursor.Position = view.PointToScreen(new Point(100, 300));
-                Phone.call(view, "temp_MouseDown");
-                Cursor.Position = view.PointToScreen(new Point(100, 200));
-                Phone.call(view, "tmrMove_Tick");
+                Phone.drag(view, 100, 300, 200, "temp_MouseDown", "tmrMove_Tick", "temp_MouseUp");
                 Assert.Equal(-100, view.y);
-                Phone.call(view, "temp_MouseUp");
 
                 Phone.call(view, "btnClear_Click");
                 Assert.Empty(player.playList);
                 Assert.Equal(0, view.y);
-                Phone.pumpUntil(() => !Phone.get<Timer>(view, "tmrAnimate").Enabled && !Phone.get<Timer>(view, "tmrSnap").Enabled);
+                Phone.settle(view);
                 Assert.Equal(0, view.y);
             });
         }
@@ -454,16 +446,10 @@ namespace myTunes.Tests
 
                 Phone.tap(artists, 100, 20, "ucAllSongsList_MouseDown", "ucAllSongsList_MouseUp");
                 Assert.Equal(new[] { Phone.music + "Art1/Alb1", Phone.music + "Art1/Alb2" }, strip.imgList.Keys);
-                Phone.pumpUntil(() => !Phone.get<Timer>(artists, "tmrAnimate").Enabled
-                    && !Phone.get<Timer>(artists, "tmrSnap").Enabled);
+                Phone.settle(artists);
                 Assert.Equal(0, artists.y);
-                Cursor.Position = artists.PointToScreen(new Point(100, 60));
-                Phone.call(artists, "ucAllSongsList_MouseDown");
-                Cursor.Position = artists.PointToScreen(new Point(100, 30));
-                Phone.call(artists, "tmrMov_Tick");
-                Phone.call(artists, "ucAllSongsList_MouseUp");
-                Phone.pumpUntil(() => !Phone.get<Timer>(artists, "tmrAnimate").Enabled
-                    && !Phone.get<Timer>(artists, "tmrSnap").Enabled);
+                Phone.drag(artists, 100, 60, 30, "ucAllSongsList_MouseDown", "tmrMov_Tick", "ucAllSongsList_MouseUp");
+                Phone.settle(artists);
                 Assert.Equal(0, artists.y);
                 Phone.tap(artists, 450, 20, "ucAllSongsList_MouseDown", "ucAllSongsList_MouseUp");
                 Assert.Equal(3, player.playList.Count);
@@ -571,15 +557,9 @@ namespace myTunes.Tests
                 Phone.tap(picker, 450, row * 60 + 30, "frmDirHelper_MouseDown", "frmDirHelper_MouseUp");
                 Assert.Equal(new[] { "./Storage card/Music" }, picker.directories);
 
-                Phone.pumpUntil(() => !Phone.get<Timer>(picker, "tmrAnimate").Enabled
-                    && !Phone.get<Timer>(picker, "tmrSnap").Enabled);
-                Cursor.Position = picker.PointToScreen(new Point(100, 60));
-                Phone.call(picker, "frmDirHelper_MouseDown");
-                Cursor.Position = picker.PointToScreen(new Point(100, 30));
-                Phone.call(picker, "tmrMov_Tick");
-                Phone.call(picker, "frmDirHelper_MouseUp");
-                Phone.pumpUntil(() => !Phone.get<Timer>(picker, "tmrAnimate").Enabled
-                    && !Phone.get<Timer>(picker, "tmrSnap").Enabled);
+                Phone.settle(picker);
+                Phone.drag(picker, 100, 60, 30, "frmDirHelper_MouseDown", "tmrMov_Tick", "frmDirHelper_MouseUp");
+                Phone.settle(picker);
                 Assert.Equal(0, picker.y);
                 Phone.tap(picker, 100, 30, "frmDirHelper_MouseDown", "frmDirHelper_MouseUp");
                 Assert.Equal("./Storage card/Music", picker.direct);

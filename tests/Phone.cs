@@ -158,6 +158,28 @@ namespace myTunes.Tests
             call(control, up);
         }
 
+        /// <summary>
+        /// A press at (x, fromY) of the control, one tick of its drag timer at (x, toY), and the
+        /// release there.
+        /// </summary>
+        public static void drag(Control control, int x, int fromY, int toY, string down, string tick, string up)
+        {
+            Cursor.Position = control.PointToScreen(new Point(x, fromY));
+            call(control, down);
+            Cursor.Position = control.PointToScreen(new Point(x, toY));
+            call(control, tick);
+            call(control, up);
+        }
+
+        /// <summary>
+        /// Waits until the fling and the snap that follow a release have run.
+        /// </summary>
+        public static void settle(Control control)
+        {
+            pumpUntil(() => !get<System.Windows.Forms.Timer>(control, "tmrAnimate").Enabled
+                && !get<System.Windows.Forms.Timer>(control, "tmrSnap").Enabled);
+        }
+
         public void Dispose()
         {
             if (player != null)
