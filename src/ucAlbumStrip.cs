@@ -90,7 +90,7 @@ namespace myTunes
             this.Invalidate();
         }
 
-        private void ucAlbumBrowse_MouseDown(object sender, MouseEventArgs e)
+        private void ucAlbumStrip_MouseDown(object sender, MouseEventArgs e)
         {
             init = Control.MousePosition;
             moved = 0;
@@ -102,7 +102,7 @@ namespace myTunes
             }
         }
 
-        private void ucAlbumBrowse_MouseUp(object sender, MouseEventArgs e)
+        private void ucAlbumStrip_MouseUp(object sender, MouseEventArgs e)
         {
             int index;
             if (tmrMov.Enabled == true)
@@ -216,8 +216,8 @@ namespace myTunes
             this.Name = "ucAlbumStrip";
             this.Size = new System.Drawing.Size(480, 100);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ucAlbumStrip_MouseMove);
-            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ucAlbumBrowse_MouseDown);
-            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ucAlbumBrowse_MouseUp);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ucAlbumStrip_MouseDown);
+            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ucAlbumStrip_MouseUp);
             this.ResumeLayout(false);
         }
 

@@ -44,8 +44,8 @@ namespace myTunes
             this.BackColor = System.Drawing.Color.Black;
             this.Name = "ucArtistView";
             this.Size = new System.Drawing.Size(480, 300);
-            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ucAllSongsList_MouseDown);
-            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ucAllSongsList_MouseUp);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ucArtistView_MouseDown);
+            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ucArtistView_MouseUp);
             this.ResumeLayout(false);
 
         }

@@ -104,7 +104,7 @@ namespace myTunes
             catch { }
         }
 
-        private void ucAllSongsList_MouseDown(object sender, MouseEventArgs e)
+        private void ucArtistView_MouseDown(object sender, MouseEventArgs e)
         {
             // A new touch stops any coasting flick.
             tmrAnimate.Enabled = false;
@@ -114,7 +114,7 @@ namespace myTunes
             tmrMov.Enabled = true;
         }
 
-        private void ucAllSongsList_MouseUp(object sender, MouseEventArgs e)
+        private void ucArtistView_MouseUp(object sender, MouseEventArgs e)
         {
             tmrMov.Enabled = false;
             tmrAnimate.Enabled = true;

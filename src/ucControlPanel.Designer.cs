@@ -26,7 +26,7 @@ namespace myTunes
             this.tmrPositionMoved = new System.Windows.Forms.Timer();
             this.tmrSongInfo = new System.Windows.Forms.Timer();
             this.tmrHeadphones = new System.Windows.Forms.Timer();
-            this.trmCallStatus = new System.Windows.Forms.Timer();
+            this.tmrCallStatus = new System.Windows.Forms.Timer();
             this.pnlSongPosition.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -113,10 +113,10 @@ namespace myTunes
             this.tmrHeadphones.Enabled = true;
             this.tmrHeadphones.Tick += new System.EventHandler(this.tmrHeadphones_Tick);
             // 
-            // trmCallStatus
+            // tmrCallStatus
             // 
-            this.trmCallStatus.Enabled = true;
-            this.trmCallStatus.Tick += new System.EventHandler(this.trmCallStatus_Tick);
+            this.tmrCallStatus.Enabled = true;
+            this.tmrCallStatus.Tick += new System.EventHandler(this.tmrCallStatus_Tick);
             // 
             // ucControlPanel
             // 
@@ -145,6 +145,6 @@ namespace myTunes
         private System.Windows.Forms.Timer tmrPositionMoved;
         private System.Windows.Forms.Timer tmrSongInfo;
         private System.Windows.Forms.Timer tmrHeadphones;
-        private System.Windows.Forms.Timer trmCallStatus;
+        private System.Windows.Forms.Timer tmrCallStatus;
     }
 }

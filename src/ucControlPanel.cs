@@ -324,7 +324,7 @@ namespace myTunes
             }
         }
 
-        private void trmCallStatus_Tick(object sender, EventArgs e)
+        private void tmrCallStatus_Tick(object sender, EventArgs e)
         {
 
 

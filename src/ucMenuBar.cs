@@ -181,7 +181,7 @@ namespace myTunes
             this.pctMenu.Name = "pctMenu";
             this.pctMenu.Size = new System.Drawing.Size(121, 60);
             this.pctMenu.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
-            this.pctMenu.Click += new System.EventHandler(this.pctMenu_Click_1);
+            this.pctMenu.Click += new System.EventHandler(this.pctMenu_Click);
             // 
             // pctCloseMenu
             // 
@@ -191,7 +191,7 @@ namespace myTunes
             this.pctCloseMenu.Name = "pctCloseMenu";
             this.pctCloseMenu.Size = new System.Drawing.Size(121, 60);
             this.pctCloseMenu.SizeMode = System.Windows.Forms.PictureBoxSizeMode.StretchImage;
-            this.pctCloseMenu.Click += new System.EventHandler(this.pctMenu_Click);
+            this.pctCloseMenu.Click += new System.EventHandler(this.pctCloseMenu_Click);
             // 
             // pnlContents
             // 
@@ -305,7 +305,7 @@ namespace myTunes
             }
         }
         // Collapses the control at the bottom
-        private void pctMenu_Click(object sender, EventArgs e)
+        private void pctCloseMenu_Click(object sender, EventArgs e)
         {
             // Height 100 is the designer size, the two button rows of 40 and 60. Clearing
             // currentControl lets any view button reopen.
@@ -365,7 +365,7 @@ namespace myTunes
             pctClose.Invalidate();
         }
 
-        private void pctMenu_Click_1(object sender, EventArgs e)
+        private void pctMenu_Click(object sender, EventArgs e)
         {
         }
 

@@ -56,7 +56,7 @@ namespace myTunes
             this.pnlOptions.Location = new System.Drawing.Point(0, 0);
             this.pnlOptions.Name = "pnlOptions";
             this.pnlOptions.Size = new System.Drawing.Size(480, 45);
-            this.pnlOptions.Paint += new System.Windows.Forms.PaintEventHandler(this.panel1_Paint);
+            this.pnlOptions.Paint += new System.Windows.Forms.PaintEventHandler(this.pnlOptions_Paint);
             // 
             // btnLoad
             // 
@@ -95,8 +95,8 @@ namespace myTunes
             this.Name = "ucPlaylist";
             this.Size = new System.Drawing.Size(480, 700);
             this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.ucPlaylist_MouseMove);
-            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.temp_MouseDown);
-            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.temp_MouseUp);
+            this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.ucPlaylist_MouseDown);
+            this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.ucPlaylist_MouseUp);
             this.pnlOptions.ResumeLayout(false);
             this.ResumeLayout(false);
 

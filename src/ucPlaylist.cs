@@ -100,7 +100,7 @@ namespace myTunes
             catch { }
         }
 
-        private void temp_MouseUp(object sender, MouseEventArgs e)
+        private void ucPlaylist_MouseUp(object sender, MouseEventArgs e)
         {
             if (tmrMove.Enabled)
             {
@@ -134,7 +134,7 @@ namespace myTunes
             }
         }
 
-        private void temp_MouseDown(object sender, MouseEventArgs e)
+        private void ucPlaylist_MouseDown(object sender, MouseEventArgs e)
         {
             dist = 0;
             moved = 0;
@@ -202,7 +202,7 @@ namespace myTunes
         protected override void OnPaintBackground(PaintEventArgs e)
         {
         }
-        private void panel1_Paint(object sender, PaintEventArgs e)
+        private void pnlOptions_Paint(object sender, PaintEventArgs e)
         {
             e.Graphics.DrawImage(background, new Rectangle(0, 0, pnlOptions.Width, pnlOptions.Height), 0, 0, background.Width, background.Height, GraphicsUnit.Pixel, new System.Drawing.Imaging.ImageAttributes());
         }

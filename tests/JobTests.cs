@@ -349,14 +349,14 @@ namespace myTunes.Tests
                 ucControlPanel controls = playing(phone, "Art/Alb/1.mp3");
 
                 SystemState.PhoneIncomingCall = true;
-                Phone.call(controls, "trmCallStatus_Tick");
+                Phone.call(controls, "tmrCallStatus_Tick");
                 Assert.Equal(WMPPlayState.wmppsPaused, controls.Player.playState);
                 SystemState.PhoneIncomingCall = false;
                 SystemState.PhoneCallTalking = true;
-                Phone.call(controls, "trmCallStatus_Tick");
+                Phone.call(controls, "tmrCallStatus_Tick");
                 Assert.Equal(WMPPlayState.wmppsPaused, controls.Player.playState);
                 SystemState.PhoneCallTalking = false;
-                Phone.call(controls, "trmCallStatus_Tick");
+                Phone.call(controls, "tmrCallStatus_Tick");
                 Assert.Equal(WMPPlayState.wmppsPlaying, controls.Player.playState);
             });
         }
@@ -374,12 +374,12 @@ namespace myTunes.Tests
                 Assert.Equal(Screen.PrimaryScreen.Bounds.Height, menu(player).Height);
                 Assert.Same(player.playList, view.playlist);
 
-                Phone.tap(view, 100, 105, "temp_MouseDown", "temp_MouseUp");
+                Phone.tap(view, 100, 105, "ucPlaylist_MouseDown", "ucPlaylist_MouseUp");
                 Assert.Equal(1, view.currentSongIndex);
                 Assert.Equal(1, player.nowPlayingIndex);
                 Assert.Equal(songs[1], panel(player).Player.URL);
 
-                Phone.tap(view, 450, 70, "temp_MouseDown", "temp_MouseUp");
+                Phone.tap(view, 450, 70, "ucPlaylist_MouseDown", "ucPlaylist_MouseUp");
                 Assert.Equal(new[] { songs[1], songs[2] }, player.playList);
 
                 string[] more = songs.Concat(songs).Concat(songs).Concat(songs).ToArray();
@@ -387,7 +387,7 @@ namespace myTunes.Tests
                 Phone.call(view, "btnShuffle_Click");
                 Assert.Equal(more.Concat(songs.Skip(1)).OrderBy(s => s), player.playList.OrderBy(s => s));
 
-                Phone.drag(view, 100, 300, 200, "temp_MouseDown", "tmrMove_Tick", "temp_MouseUp");
+                Phone.drag(view, 100, 300, 200, "ucPlaylist_MouseDown", "tmrMove_Tick", "ucPlaylist_MouseUp");
                 Assert.Equal(-100, view.y);
 
                 Phone.call(view, "btnClear_Click");
@@ -444,19 +444,19 @@ namespace myTunes.Tests
                 ucAlbumStrip strip = Phone.get<ucAlbumStrip>(browse, "ucAlbumStrip1");
                 ucAlbumList list = Phone.get<ucAlbumList>(browse, "ucAlbumList1");
 
-                Phone.tap(artists, 100, 20, "ucAllSongsList_MouseDown", "ucAllSongsList_MouseUp");
+                Phone.tap(artists, 100, 20, "ucArtistView_MouseDown", "ucArtistView_MouseUp");
                 Assert.Equal(new[] { Phone.music + "Art1/Alb1", Phone.music + "Art1/Alb2" }, strip.imgList.Keys);
                 Phone.settle(artists);
                 Assert.Equal(0, artists.y);
-                Phone.drag(artists, 100, 60, 30, "ucAllSongsList_MouseDown", "tmrMov_Tick", "ucAllSongsList_MouseUp");
+                Phone.drag(artists, 100, 60, 30, "ucArtistView_MouseDown", "tmrMov_Tick", "ucArtistView_MouseUp");
                 Phone.settle(artists);
                 Assert.Equal(0, artists.y);
-                Phone.tap(artists, 450, 20, "ucAllSongsList_MouseDown", "ucAllSongsList_MouseUp");
+                Phone.tap(artists, 450, 20, "ucArtistView_MouseDown", "ucArtistView_MouseUp");
                 Assert.Equal(3, player.playList.Count);
                 Phone.idle(list);
                 Assert.Equal(3, list.Songs.Count);
 
-                Phone.tap(strip, 150, 50, "ucAlbumBrowse_MouseDown", "ucAlbumBrowse_MouseUp");
+                Phone.tap(strip, 150, 50, "ucAlbumStrip_MouseDown", "ucAlbumStrip_MouseUp");
                 Phone.idle(list);
                 Assert.Equal(Phone.music + "Art1/Alb2", list.directory);
                 Assert.Single(list.Songs);
@@ -521,7 +521,7 @@ namespace myTunes.Tests
                 ucMenuBar bar = menu(player);
 
                 Phone.call(bar, "pctAlbum_Click");
-                Phone.call(bar, "pctMenu_Click");
+                Phone.call(bar, "pctCloseMenu_Click");
                 Assert.Equal(new Rectangle(0, 700, 480, 100), bar.Bounds);
                 Assert.Null(bar.currentControl);
 

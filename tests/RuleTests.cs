@@ -224,9 +224,9 @@ namespace myTunes.Tests
                 ucMenuBar bar = Phone.get<ucMenuBar>(player, "ucMenuBar1");
                 Phone.call(bar, "pctPlaylist_Click");
 
-                Phone.tap(bar.currentPlaylist, 100, 70, "temp_MouseDown", "temp_MouseUp");
+                Phone.tap(bar.currentPlaylist, 100, 70, "ucPlaylist_MouseDown", "ucPlaylist_MouseUp");
                 Assert.Equal(song, Phone.get<ucControlPanel>(player, "ucControlPanel1").Player.URL);
-                Phone.tap(bar.currentPlaylist, 450, 70, "temp_MouseDown", "temp_MouseUp");
+                Phone.tap(bar.currentPlaylist, 450, 70, "ucPlaylist_MouseDown", "ucPlaylist_MouseUp");
                 Assert.Empty(player.playList);
             });
         }
