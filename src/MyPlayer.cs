@@ -361,9 +361,9 @@ namespace myTunes
         #endregion
 
         #region Handler's
-        private void ucVolume1_volumeChanged(int Volum)
+        private void ucVolume1_volumeChanged(int volume)
         {
-            ucControlPanel1.Player.settings.volume = Volum;
+            ucControlPanel1.Player.settings.volume = volume;
         }
 
         #endregion

@@ -116,14 +116,14 @@ namespace myTunes
         }
 
         /// <summary>
-        /// Replaces the list with the immediate subfolders of Direct. Exceptions from
+        /// Replaces the list with the immediate subfolders of directory. Exceptions from
         /// Directory.GetDirectories reach the caller.
         /// </summary>
-        public void getDirs(string Direct)
+        public void getDirs(string directory)
         {
             directories.Clear();
             string dir;
-            string[] tdirs = System.IO.Directory.GetDirectories(Direct);
+            string[] tdirs = System.IO.Directory.GetDirectories(directory);
             for (int i = 0; i < tdirs.Length; i++)
             {
                 dir = tdirs[i];

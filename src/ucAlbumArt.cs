@@ -43,7 +43,7 @@ namespace myTunes
             // repaint is queued.
             if(this.InvokeRequired)
             {
-                udate d= new udate(updateGraphics);
+                update d= new update(updateGraphics);
                 this.Invoke(d);
             }
             else
@@ -130,7 +130,7 @@ namespace myTunes
             {
                 locX = 0;
                 // Throws if albumChanged has no handler. change is 0 unless this swipe set it.
-                d.Invoke(change);
+                albumChangedHandler.Invoke(change);
                 tmrFinish.Enabled = false;
             }
             Invalidate();
@@ -179,22 +179,22 @@ namespace myTunes
 
         #endregion
         internal delegate void albChanged(int change);
-        internal delegate void udate();
+        internal delegate void update();
         internal  event albChanged albumChanged
         {
             // Synchronized accessors lock the instance while handlers are added or removed.
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                d+= value;
+                albumChangedHandler+= value;
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                d -=value;
+                albumChangedHandler -=value;
             }
         }
-        albChanged d;
+        albChanged albumChangedHandler;
 
         
 

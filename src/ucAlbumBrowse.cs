@@ -194,10 +194,10 @@ namespace myTunes
                 if (PointToClient(MousePosition).Y < 600)
                 {
                     // With x = -250 and X = 130: (130 + 250) / 100 = 3, giving cover 6.
-                    int max = (PointToClient(MousePosition).X - x) / 100 * 2;
-                    if (max >= 0 && max < imgList.Count)
+                    int index = (PointToClient(MousePosition).X - x) / 100 * 2;
+                    if (index >= 0 && index < imgList.Count)
                     {
-                        aName = imgList.Keys[max];
+                        aName = imgList.Keys[index];
                         ucAlbumList1.updateAlbum(aName);
                         // updateAlbum gets the full key, while aName keeps only the text after the
                         // last slash, or all of it if there is none.
@@ -206,10 +206,10 @@ namespace myTunes
                 }
                 else
                 {
-                    int max = ((PointToClient(MousePosition).X - x) / 100 * 2) + 1;
-                    if (max >= 0 && max < imgList.Count)
+                    int index = ((PointToClient(MousePosition).X - x) / 100 * 2) + 1;
+                    if (index >= 0 && index < imgList.Count)
                     {
-                        aName = imgList.Keys[max];
+                        aName = imgList.Keys[index];
                         ucAlbumList1.updateAlbum(aName);
                         aName = aName.Substring(aName.LastIndexOf('/') + 1);
                     }

@@ -31,8 +31,8 @@ namespace myTunes
         public SolidBrush brsh = new SolidBrush(Color.White);
         public SolidBrush brshArtist = new SolidBrush(Color.Black);
         public SolidBrush pressedBrsh = new SolidBrush(Color.RoyalBlue);
-        public SolidBrush broundBrsh = new SolidBrush(Color.FromArgb(64, 64, 64));
-        public SolidBrush broundAltBrsh = new SolidBrush(Color.FromArgb(84, 84, 84));
+        public SolidBrush backgroundBrsh = new SolidBrush(Color.FromArgb(64, 64, 64));
+        public SolidBrush backgroundAltBrsh = new SolidBrush(Color.FromArgb(84, 84, 84));
         public Bitmap backbuffer;
         public string tempsong = "";
         public string tempArtist = "";
@@ -173,7 +173,7 @@ namespace myTunes
                 {
                     if (i >= 0 && i < selectedList.Count)
                     {
-                        son = selectedList.Values[i];
+                        song = selectedList.Values[i];
                         if (i == pressedSong)
                         {
                             g.FillRectangle(pressedBrsh, new Rectangle(0, y + i * rowHeight, 480, rowHeight));
@@ -184,16 +184,16 @@ namespace myTunes
                             // stripes move with their rows while scrolling.
                             if (i % 2 == 0)
                             {
-                                g.FillRectangle(broundBrsh, new Rectangle(0, y + i * rowHeight, 480, rowHeight));
+                                g.FillRectangle(backgroundBrsh, new Rectangle(0, y + i * rowHeight, 480, rowHeight));
                             }
                             else
                             {
-                                g.FillRectangle(broundAltBrsh, new Rectangle(0, y + i * rowHeight, 480, rowHeight));
+                                g.FillRectangle(backgroundAltBrsh, new Rectangle(0, y + i * rowHeight, 480, rowHeight));
                             }
                         }
 
-                        g.DrawString(son.songName, fnt, brsh, new Rectangle(0, y + i * rowHeight, 400, 25));
-                        g.DrawString(son.artistName + " - " + son.albumName, fnt, brshArtist, new Rectangle(0, y + i * rowHeight + 40, 400, 25));
+                        g.DrawString(song.songName, fnt, brsh, new Rectangle(0, y + i * rowHeight, 400, 25));
+                        g.DrawString(song.artistName + " - " + song.albumName, fnt, brshArtist, new Rectangle(0, y + i * rowHeight + 40, 400, 25));
                         // The song and artist text is clipped at 400, leaving the right-hand strip
                         // for the "+" that MouseUp treats as add to playlist.
                         g.DrawString("+", fnt, brsh, new Rectangle(460, y + i * rowHeight + 20, 80, rowHeight));
@@ -222,7 +222,7 @@ namespace myTunes
 
         #endregion
 
-        internal clsSong son;
+        internal clsSong song;
 
 
         private void ucAllSongsList_MouseDown(object sender, MouseEventArgs e)

@@ -41,9 +41,9 @@ namespace myTunes
         /// Appends every song under the artist folder to the playlist, in the order getArtistSongs
         /// returns them.
         /// </summary>
-        void ucArtistView1_artistAdded(string srtistDir)
+        void ucArtistView1_artistAdded(string artistDir)
         {
-            List<string> songs = clsFolderAccess.getArtistSongs(srtistDir);
+            List<string> songs = clsFolderAccess.getArtistSongs(artistDir);
             foreach (string songFileName in songs)
             {
                 parentForm.playList.Add(songFileName);
@@ -64,14 +64,14 @@ namespace myTunes
             parentForm.ucAlbumList1_songSelected(temp);
         }
 
-        void ucArtistView1_artistSelected(string srtistDir)
+        void ucArtistView1_artistSelected(string artistDir)
         {
             // Rebuilt on each selection from the album images whose folder key starts with the
             // artist folder. The sorted list keeps the albums in key order for the strip.
             albumList.Clear();
             for (int i = 0; i <= parentForm.albumImages.Count - 1; i++)
             {
-                if (parentForm.albumImages.Keys[i].StartsWith(srtistDir))
+                if (parentForm.albumImages.Keys[i].StartsWith(artistDir))
                 {
 
                     albumList.Add(parentForm.albumImages.Keys[i], parentForm.albumImages.Values[i]);
@@ -83,7 +83,7 @@ namespace myTunes
 
             ucAlbumStrip1.imgList = albumList;
             ucAlbumList1.type = 1;
-            ucAlbumList1.updateAlbum(srtistDir);
+            ucAlbumList1.updateAlbum(artistDir);
             ucAlbumStrip1.Invalidate();
         }
 

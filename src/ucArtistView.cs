@@ -11,12 +11,12 @@ namespace myTunes
         /// Values are artist folder paths, shown in key order; only the last path segment is drawn.
         /// </summary>
         public SortedList<string, string> artistList;
-        internal delegate void aSelected(string srtistDir);
+        internal delegate void aSelected(string artistDir);
         internal event aSelected artistSelected;
         public Font fnt = new Font("Tahoma", 8, FontStyle.Regular);
         public SolidBrush brsh = new SolidBrush(Color.White);
-        public SolidBrush broundBrsh = new SolidBrush(Color.FromArgb(64, 64, 64));
-        public SolidBrush broundAltBrsh = new SolidBrush(Color.FromArgb(84, 84, 84));
+        public SolidBrush backgroundBrsh = new SolidBrush(Color.FromArgb(64, 64, 64));
+        public SolidBrush backgroundAltBrsh = new SolidBrush(Color.FromArgb(84, 84, 84));
 
         public Bitmap backbuffer;
 
@@ -36,7 +36,7 @@ namespace myTunes
         private Rectangle rcta;
         public string tempArtist = "";
 
-        internal delegate void aAdded(string srtistDir);
+        internal delegate void aAdded(string artistDir);
         internal event aAdded artistAdded;
 
         public ucArtistView()
@@ -78,12 +78,12 @@ namespace myTunes
                         tempArtist = tempArtist.Substring(tempArtist.LastIndexOf('/') + 1);
                         if (i % 2 == 0)
                         {
-                            g.FillRectangle(broundBrsh,
+                            g.FillRectangle(backgroundBrsh,
                                 new Rectangle(0, y + i * rowHeight, 480, rowHeight));
                         }
                         else
                         {
-                            g.FillRectangle(broundAltBrsh,
+                            g.FillRectangle(backgroundAltBrsh,
                                 new Rectangle(0, y + i * rowHeight, 480, rowHeight));
                         }
                         g.DrawString(tempArtist,
@@ -153,8 +153,8 @@ namespace myTunes
         private void tmrAnimate_Tick(object sender, EventArgs e)
         {
             // Lowest allowed y. With 30 artists and height 300: -1200 + 300 = -900.
-            int height = -((artistList.Values.Count) * rowHeight) + this.Height;
-            if (y <= 0 && y > height)
+            int lowestY = -((artistList.Values.Count) * rowHeight) + this.Height;
+            if (y <= 0 && y > lowestY)
             {
                 y += moved;
                 if (moved > 0)

@@ -36,7 +36,7 @@ namespace myTunes
         /// Selects which line the info panel shows: 0 song, 1 artist, 2 album. tmrSongInfo advances
         /// it every 3000 ms.
         /// </summary>
-        int swit = 0;
+        int infoLine = 0;
 
         public ucControlPanel()
         {
@@ -200,20 +200,20 @@ namespace myTunes
         {
             if (currentSong != null)
             {
-                if (swit == 0)
+                if (infoLine == 0)
                 {
                     // Drawn twice: black offset by 3 px, then royal blue on top, to give a shadow.
                     e.Graphics.DrawString(currentSong.songName, new Font("Tahoma", 9, FontStyle.Bold), new SolidBrush(Color.Black), new Rectangle(3, 3, pnlCurrentSong.Width, pnlCurrentSong.Height));
                     e.Graphics.DrawString(currentSong.songName, new Font("Tahoma", 9, FontStyle.Bold), new SolidBrush(Color.RoyalBlue), new Rectangle(0, 0, pnlCurrentSong.Width, pnlCurrentSong.Height));
                 }
 
-                if (swit == 1)
+                if (infoLine == 1)
                 {
                     e.Graphics.DrawString(currentSong.artistName, new Font("Tahoma", 9, FontStyle.Bold), new SolidBrush(Color.Black), new Rectangle(3, 3, pnlCurrentSong.Width, pnlCurrentSong.Height));
                     e.Graphics.DrawString(currentSong.artistName, new Font("Tahoma", 9, FontStyle.Bold), new SolidBrush(Color.RoyalBlue), new Rectangle(0, 0, pnlCurrentSong.Width, pnlCurrentSong.Height));
                 }
 
-                if (swit == 2)
+                if (infoLine == 2)
                 {
                     e.Graphics.DrawString(currentSong.albumName, new Font("Tahoma", 9, FontStyle.Bold), new SolidBrush(Color.Black), new Rectangle(3, 3, pnlCurrentSong.Width, pnlCurrentSong.Height));
                     e.Graphics.DrawString(currentSong.albumName, new Font("Tahoma", 9, FontStyle.Bold), new SolidBrush(Color.RoyalBlue), new Rectangle(0, 0, pnlCurrentSong.Width, pnlCurrentSong.Height));
@@ -248,11 +248,11 @@ namespace myTunes
 
         private void tmrSongInfo_Tick(object sender, EventArgs e)
         {
-            swit++;
+            infoLine++;
             // Wraps the count so it cycles 0, 1, 2, 0.
-            if (swit % 3 == 0)
+            if (infoLine % 3 == 0)
             {
-                swit = 0;
+                infoLine = 0;
             }
             pnlCurrentSong.Invalidate();
         }

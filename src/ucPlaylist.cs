@@ -13,8 +13,8 @@ namespace myTunes
         public SortedList<int, String> sortList = new SortedList<int, String>();
         public Font fnt = new Font("Tahoma", 8, FontStyle.Regular);
         public SolidBrush brsh = new SolidBrush(Color.White);
-        public SolidBrush broundBrsh = new SolidBrush(Color.FromArgb(64, 64, 64));
-        public SolidBrush broundAltBrsh = new SolidBrush(Color.FromArgb(84, 84, 84));
+        public SolidBrush backgroundBrsh = new SolidBrush(Color.FromArgb(64, 64, 64));
+        public SolidBrush backgroundAltBrsh = new SolidBrush(Color.FromArgb(84, 84, 84));
         public SolidBrush selectedBrush = new SolidBrush(Color.RoyalBlue);
         public int count = 0;
         public int dist = 0;
@@ -26,12 +26,12 @@ namespace myTunes
         public int currentSongIndex;
 
         Image background = new Bitmap(@"program files/mytunes/fonepics/Background2.jpg");
-        frmDirHelper tempDirFrm;
+        frmDirHelper dirHelper;
 
         public ucPlaylist()
         {
             InitializeComponent();
-            tempDirFrm = new frmDirHelper();
+            dirHelper = new frmDirHelper();
         }
 
         public Bitmap backbuffer;
@@ -74,12 +74,12 @@ namespace myTunes
                         {
                             if (i % 2 == 0)
                             {
-                                g.FillRectangle(broundBrsh,
+                                g.FillRectangle(backgroundBrsh,
                                     new Rectangle(0, y + i * rowheight, 480, rowheight));
                             }
                             else
                             {
-                                g.FillRectangle(broundAltBrsh,
+                                g.FillRectangle(backgroundAltBrsh,
                                     new Rectangle(0, y + i * rowheight, 480, rowheight));
                             }
                         }
@@ -243,14 +243,14 @@ namespace myTunes
 
         private void btnLoad_Click(object sender, EventArgs e)
         {
-            tempDirFrm.Visible = true;
-            tempDirFrm.Show();
-            tempDirFrm.dirSelected += new frmDirHelper.dSelected(temp_dirSelected);
+            dirHelper.Visible = true;
+            dirHelper.Show();
+            dirHelper.dirSelected += new frmDirHelper.dSelected(dirHelper_dirSelected);
         }
 
-        void temp_dirSelected(string temp)
+        void dirHelper_dirSelected(string temp)
         {
-            tempDirFrm.Visible = false;
+            dirHelper.Visible = false;
         }
 
         private void ucPlaylist_MouseMove(object sender, MouseEventArgs e)

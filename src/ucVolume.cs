@@ -27,21 +27,21 @@ namespace myTunes
         public double savedVolume = 0.0;    // Stores the last non-zero volume when muted
 
         // Process volume changed events
-        internal delegate void volChanged(int Volum);
+        internal delegate void volChanged(int volume);
         /// <summary>
-        /// The handlers call n directly, so a listener must be attached before the bar is touched
-        /// or mute is pressed.
+        /// The handlers call volumeChangedHandler directly, so a listener must be attached before
+        /// the bar is touched or mute is pressed.
         /// </summary>
-        private volChanged n;
+        private volChanged volumeChangedHandler;
         internal event volChanged volumeChanged
         {
             add
             {
-                n += value;
+                volumeChangedHandler += value;
             }
             remove
             {
-                n -= value;
+                volumeChangedHandler -= value;
             }
         }
 
@@ -147,7 +147,7 @@ namespace myTunes
             // is measured from the panel's left edge, so it maps straight to the bar width.
             pbVolume.Width = pnlVolume.PointToClient(Control.MousePosition).X; // Resize the bar to the cursor current pos
             // Listeners get the new percentage on every tick, not just on release.
-            n((int)(getVolume()));
+            volumeChangedHandler((int)(getVolume()));
         }
         // Volume bar clicked on
         private void pbVolume_MouseDown(object sender, MouseEventArgs e)
@@ -188,14 +188,14 @@ namespace myTunes
                 savedVolume = getVolume(); // Save current volume
                 setVolume(0); // Set volume to 0
                 // Listeners are told the volume is now 0.
-                n((int)(getVolume()));
+                volumeChangedHandler((int)(getVolume()));
                 pbMute.Image = new Bitmap("program files/mytunes/fonepics/volumeOff.jpg");
             }
             else // If already muted
             {
                 mute = false; // Reset mute flag
                 setVolume(savedVolume); // Set the volume to last non-zero volume
-                n((int)(getVolume()));
+                volumeChangedHandler((int)(getVolume()));
                 pbMute.Image = new Bitmap("program files/mytunes/fonepics/volumeOn.jpg");
             }
         }

@@ -276,10 +276,10 @@ namespace myTunes.Tests
                 ucControlPanel controls = panel(player);
 
                 Phone.call(controls, "tmrSongInfo_Tick");
-                Assert.Equal(1, Phone.get<int>(controls, "swit"));
+                Assert.Equal(1, Phone.get<int>(controls, "infoLine"));
                 Phone.call(controls, "tmrSongInfo_Tick");
                 Phone.call(controls, "tmrSongInfo_Tick");
-                Assert.Equal(0, Phone.get<int>(controls, "swit"));
+                Assert.Equal(0, Phone.get<int>(controls, "infoLine"));
 
                 int album = player.allSongDirs.IndexOf(Phone.music + "Art/Alb3");
                 player.currentAlbumIndex = (album + 1) % 3;
@@ -547,7 +547,7 @@ namespace myTunes.Tests
                 phone.song("Art/Alb/a.mp3");
                 MyPlayer player = phone.start();
                 Phone.call(menu(player), "pctPlaylist_Click");
-                frmDirHelper picker = Phone.get<frmDirHelper>(menu(player).currentPlaylist, "tempDirFrm");
+                frmDirHelper picker = Phone.get<frmDirHelper>(menu(player).currentPlaylist, "dirHelper");
                 Assert.Contains("./Storage card", picker.directories);
 
                 Phone.call(menu(player).currentPlaylist, "btnLoad_Click");
