@@ -270,10 +270,9 @@ namespace myTunes
         {
             foreach (string album in allSongDirs)
             {
-                string temp = album;
                 // Drops the album folder from the path, so Music/ArtistA/Album1 gives the key
                 // ArtistA and the value Music/ArtistA.
-                temp = temp.Substring(0, temp.LastIndexOf('/'));
+                string temp = album.Substring(0, album.LastIndexOf('/'));
                 if (!Artists.Values.Contains(album))
                 {
                     try

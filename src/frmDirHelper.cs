@@ -122,12 +122,10 @@ namespace myTunes
         public void getDirs(string directory)
         {
             directories.Clear();
-            string dir;
             string[] tdirs = System.IO.Directory.GetDirectories(directory);
             for (int i = 0; i < tdirs.Length; i++)
             {
-                dir = tdirs[i];
-                directories.Add(dir);
+                directories.Add(tdirs[i]);
             }
         }
 

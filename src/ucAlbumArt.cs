@@ -43,8 +43,7 @@ namespace myTunes
             // repaint is queued.
             if(this.InvokeRequired)
             {
-                update d= new update(updateGraphics);
-                this.Invoke(d);
+                this.Invoke(new update(updateGraphics));
             }
             else
             {
@@ -92,7 +91,7 @@ namespace myTunes
             try
             {
                 // With no albumArt this throws, the catch swallows it, and the drag never starts.
-                percentage = (double)albumArt.Width / (double)Width;
+                percentage = (double)albumArt.Width / Width;
                 // Stops a running finish so a new drag picks up from the current locX. A tap
                 // that moves nothing then changes no album.
                 tmrFinish.Enabled = false;
@@ -118,12 +117,12 @@ namespace myTunes
             // to the right gives +1.
             if ((locX > 0 && locX < Width) && ((Width - locX) / 4) != 0)
             {
-                locX += (int)((Width - locX) / 3);
+                locX += (Width - locX) / 3;
                 change = -1;
             }
             else if ((locX < 0 && locX > -Width) && ((Width + locX) / 4) != 0)
             {
-                locX -= (int)((Width + locX) / 3);
+                locX -= (Width + locX) / 3;
                 change = 1;
             }
             else

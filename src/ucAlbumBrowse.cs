@@ -29,7 +29,6 @@ namespace myTunes
         public Point init;
         public int moved;
         public int dist;
-        public int xfd;
         public string aName = "";
         internal MyPlayer parentForm;
 
@@ -139,8 +138,7 @@ namespace myTunes
                             }
                             else
                             {
-                                xfd = (((i - 1) * 100) / 2) + x;
-                                g.DrawImage(imgList.Values[i], xfd, 100);
+                                g.DrawImage(imgList.Values[i], (((i - 1) * 100) / 2) + x, 100);
                             }
                         }
                         catch { }

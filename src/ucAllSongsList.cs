@@ -336,9 +336,8 @@ namespace myTunes
             pictureBox1.Focus();
             for (int i = 0; i < songlist.Count; i++)
             {
-                string temp = songlist.Values[i].fileName;
                 // Case-insensitive substring match on the file name, not the song title.
-                if (temp.ToLower().IndexOf(txtSearch.Text.ToLower()) != -1)
+                if (songlist.Values[i].fileName.ToLower().IndexOf(txtSearch.Text.ToLower()) != -1)
                 {
                     // Keys come from the sorted full list, so they stay unique and keep the same
                     // order.

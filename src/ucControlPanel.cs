@@ -135,7 +135,7 @@ namespace myTunes
             // The fraction played, from 0 to 1. For example, 30 s of a 120 s song gives 0.25, so
             // the bar is 120 px wide on a 480 px panel.
             // A duration the player doesn't know yet reads 0 and leaves the bar empty.
-            percentage = songLength > 0 ? (double)currentPos / (double)songLength : 0;
+            percentage = songLength > 0 ? currentPos / songLength : 0;
             //set position indicator
 
             pbSongPosition.Width = (int)(pnlSongPosition.Width * percentage);
@@ -168,7 +168,7 @@ namespace myTunes
             // While dragging, the bar width follows the touch X every 10 ms. The new position in
             // seconds is kept in currentPos and applied only on release.
             pbSongPosition.Width = pnlSongPosition.PointToClient(Control.MousePosition).X;
-            percentage = (double)pbSongPosition.Width / (double)pnlSongPosition.Width;
+            percentage = (double)pbSongPosition.Width / pnlSongPosition.Width;
 
             currentPos = songLength * percentage;
             pbSongPosition.Invalidate();
@@ -283,8 +283,7 @@ namespace myTunes
 
             for (int i = 0; i < parentForm.allSongDirs.Count; i++)
             {
-                string temp = parentForm.allSongDirs[i];
-                if (temp.StartsWith(sngDir))
+                if (parentForm.allSongDirs[i].StartsWith(sngDir))
                 {
                     parentForm.currentAlbumIndex =i;
                     parentForm.ucAlbumArt1_albumChanged(0);

@@ -214,10 +214,9 @@ namespace myTunes
             Random random = new Random();
             foreach (String song in playlist)
             {
-                int randomNumber = 0;
                 // Each song gets a random key, raised on collision until free. The sorted keys
                 // then give the shuffled order.
-                randomNumber = random.Next(0, 1000000);
+                int randomNumber = random.Next(0, 1000000);
                 while (sortList.Keys.Contains(randomNumber))
                 {
                     randomNumber++;

@@ -147,7 +147,7 @@ namespace myTunes
             // is measured from the panel's left edge, so it maps straight to the bar width.
             pbVolume.Width = pnlVolume.PointToClient(Control.MousePosition).X; // Resize the bar to the cursor current pos
             // Listeners get the new percentage on every tick, not just on release.
-            volumeChangedHandler((int)(getVolume()));
+            volumeChangedHandler(getVolume());
         }
         // Volume bar clicked on
         private void pbVolume_MouseDown(object sender, MouseEventArgs e)
@@ -164,10 +164,8 @@ namespace myTunes
         // Sets the volume to a new position
         public void setVolume(double volume)
         {
-            double temp;
-            temp = volume / 100.0;
             // For example, volume 50 on a 419-pixel panel gives a width of 209.
-            pbVolume.Width = (int)(pnlVolume.Width * temp);
+            pbVolume.Width = (int)(pnlVolume.Width * (volume / 100.0));
         }
         // Returns the volume as a percentage
         public int getVolume()
@@ -175,7 +173,7 @@ namespace myTunes
             // This also updates the percentage field as a side effect. For example, width 209 over
             // 419 gives 0.4988, which rounds to 50, so a width that setVolume gives for a percent
             // reads back as that percent.
-            percentage = (double)pbVolume.Width / (double)pnlVolume.Width; // Get position of bar as a decimal percentage of total
+            percentage = (double)pbVolume.Width / pnlVolume.Width; // Get position of bar as a decimal percentage of total
             return (int)Math.Round(percentage * 100.0 );
         }
         // Mute button
@@ -188,14 +186,14 @@ namespace myTunes
                 savedVolume = getVolume(); // Save current volume
                 setVolume(0); // Set volume to 0
                 // Listeners are told the volume is now 0.
-                volumeChangedHandler((int)(getVolume()));
+                volumeChangedHandler(getVolume());
                 pbMute.Image = new Bitmap("program files/mytunes/fonepics/volumeOff.jpg");
             }
             else // If already muted
             {
                 mute = false; // Reset mute flag
                 setVolume(savedVolume); // Set the volume to last non-zero volume
-                volumeChangedHandler((int)(getVolume()));
+                volumeChangedHandler(getVolume());
                 pbMute.Image = new Bitmap("program files/mytunes/fonepics/volumeOn.jpg");
             }
         }
